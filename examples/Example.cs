@@ -1,0 +1,24 @@
+#:property TargetFramework=net10.0
+#:project ../src/EndCape
+#:project ../src/EndCapeScript
+// Plays the hosts: the loader starts the plugin; DunGen completes a tile under another tile's wall.
+using DunGen;
+using EndCapeScript;
+using UnityEngine;
+
+new GameObject("BepInEx").AddComponent<EndCape.Plugin>();
+new GameObject("wall") { transform = { localPosition = new(0, 1) } }.AddComponent<Tile>().gameObject.AddComponent<SphereCollider>();
+var tile = new GameObject("tile");
+var spawner = tile.AddComponent<EndCapSpawner>();
+spawner.parentTile = tile.AddComponent<Tile>();
+var capsule = tile.AddComponent<CapsuleCollider>();
+capsule.height = 4;
+spawner.options =
+[
+    new() { placementColliders = [capsule], prefab = new("tall cap") },
+    new() { placementColliders = [tile.AddComponent<SphereCollider>()], prefab = new("low cap") { transform = { localPosition = new(5, 5) } } },
+];
+spawner.fallback = new("wall cap");
+((IDungeonCompleteReceiver)spawner).OnDungeonComplete(new Dungeon());
+var spawned = tile.transform.GetChild(0);
+Console.WriteLine($"Spawned {spawned.gameObject.name} at {spawned.localPosition.x}, {spawned.localPosition.y}");
