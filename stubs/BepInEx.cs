@@ -1,5 +1,4 @@
 // Stand-in for the BepInEx mod loader: only what Plugin.cs calls. Its caller plays the loader.
-using System;
 using UnityEngine;
 
 namespace BepInEx;

@@ -1,8 +1,5 @@
 // Stand-in for Unity: what EndCape and its example call. Awake runs when added; a collider is a point
-// at its object, in one scene; rotation, layers and triggers are ignored.
-using System;
-using System.Collections.Generic;
-using System.Linq;
+// at its object; rotation, layers and triggers are ignored.
 using System.Reflection;
 
 namespace UnityEngine;
@@ -82,7 +79,6 @@ public static class Physics
     public static int OverlapSphereNonAlloc(Vector3 position, float radius, Collider[] results, int layerMask, QueryTriggerInteraction query) =>
         OverlapCapsuleNonAlloc(position, position, radius, results, layerMask, query);
 
-    // The colliders within radius of the segment from point0 to point1.
     public static int OverlapCapsuleNonAlloc(Vector3 point0, Vector3 point1, float radius, Collider[] results, int layerMask, QueryTriggerInteraction query)
     {
         var axis = point1 - point0;
