@@ -70,7 +70,7 @@ public class Collider : Component
     public Collider() => scene.Add(this);
 }
 
-public class SphereCollider : Collider { public float radius; }
+public class SphereCollider : Collider { public float radius; public Vector3 center; }
 
 public class CapsuleCollider : Collider { public float height, radius; public Vector3 center; }
 

@@ -22,10 +22,10 @@ public class EndCapSpawner : MonoBehaviour, IDungeonCompleteReceiver
         if (collider is CapsuleCollider capCollider)
         {
             var point1 = transform.position +
-                new Vector3(0, capCollider.height / 2) +
+                new Vector3(0, capCollider.height / 2 - capCollider.radius) +
                 capCollider.center;
             var point2 = transform.position -
-                new Vector3(0, capCollider.height / 2) +
+                new Vector3(0, capCollider.height / 2 - capCollider.radius) +
                 capCollider.center;
             var hitCount = Physics.OverlapCapsuleNonAlloc(
                 point1,
@@ -40,7 +40,7 @@ public class EndCapSpawner : MonoBehaviour, IDungeonCompleteReceiver
         else if (collider is SphereCollider sphereCollider)
         {
             var hitCount = Physics.OverlapSphereNonAlloc(
-                transform.position,
+                transform.position + sphereCollider.center,
                 sphereCollider.radius,
                 hits,
                 256,
