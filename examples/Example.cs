@@ -23,6 +23,6 @@ spawner.options =
     new() { placementColliders = [low, sphere], prefab = new("low cap") { transform = { localPosition = new(5, 5) } } },
 ];
 spawner.fallback = new("wall cap");
-((IDungeonCompleteReceiver)spawner).OnDungeonComplete(new Dungeon());
+spawner.OnDungeonComplete(new Dungeon());
 var spawned = tile.transform.GetChild(0);
 Console.WriteLine($"Spawned {spawned.gameObject.name} at {spawned.localPosition.x}, {spawned.localPosition.y}");
