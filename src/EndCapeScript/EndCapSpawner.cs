@@ -19,18 +19,18 @@ public class EndCapSpawner : MonoBehaviour, IDungeonCompleteReceiver
 
     Span<Collider> CheckCollider(Collider collider)
     {
-        if (collider is CapsuleCollider capCollider)
+        if (collider is CapsuleCollider capsuleCollider)
         {
             var point1 = transform.position +
-                new Vector3(0, capCollider.height / 2 - capCollider.radius) +
-                capCollider.center;
+                new Vector3(0, capsuleCollider.height / 2 - capsuleCollider.radius) +
+                capsuleCollider.center;
             var point2 = transform.position -
-                new Vector3(0, capCollider.height / 2 - capCollider.radius) +
-                capCollider.center;
+                new Vector3(0, capsuleCollider.height / 2 - capsuleCollider.radius) +
+                capsuleCollider.center;
             var hitCount = Physics.OverlapCapsuleNonAlloc(
                 point1,
                 point2,
-                capCollider.radius,
+                capsuleCollider.radius,
                 hits,
                 256,
                 QueryTriggerInteraction.Ignore
